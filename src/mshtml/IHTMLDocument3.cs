@@ -7,6 +7,7 @@ namespace mshtml
 	[ComImport]
 	[Guid("3050F485-98B5-11CF-BB82-00AA00BDCE0B")]
 	[TypeIdentifier]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IHTMLDocument3
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]

@@ -448,6 +448,104 @@ namespace nanna_WPF
 			_contentLoaded = true;
 		}
 	}
+
+	public partial class Titel : System.Windows.Controls.Page
+	{
+		public Titel()
+		{
+			InitializeComponent();
+		}
+
+		private void To_Encryption(object sender, System.Windows.RoutedEventArgs e)
+		{
+			NavigationService.Navigate(StaticClass.Encryption);
+		}
+
+		private void To_Decryption(object sender, System.Windows.RoutedEventArgs e)
+		{
+			NavigationService.Navigate(StaticClass.Decryption);
+		}
+	}
+
+	public partial class Encryption : System.Windows.Controls.Page
+	{
+		public Encryption()
+		{
+			InitializeComponent();
+		}
+
+		private void Titel_Back(object sender, System.Windows.RoutedEventArgs e)
+		{
+			NavigationService.Navigate(StaticClass.Titel);
+		}
+
+		private void To_Encryption(object sender, System.Windows.RoutedEventArgs e)
+		{
+			if (Enc_input.Text == "")
+			{
+				StaticClass.Decryption.message("No_EncText_Message");
+				return;
+			}
+
+			if (Enc_password.Password == "")
+			{
+				StaticClass.Decryption.message("No_PassWord_Message");
+				return;
+			}
+
+			//１回目の暗号化をさらに２回目の暗号化で包む（Decryption.To_Decryption の逆）
+			string Encrypto_value = nanna_WPF.Enc_Dec.OnceEncryptString(Enc_input.Text, Enc_password.Password, nanna_WPF.Enc_Dec.VersionNo, nanna_WPF.Enc_Dec.rand_text, nanna_WPF.Enc_Dec.roop);
+			StaticClass.Second_Enc = nanna_WPF.Enc_Dec.SecondEncryptString(Encrypto_value, Enc_password.Password, nanna_WPF.Enc_Dec.VersionNo, nanna_WPF.Enc_Dec.rand_text, nanna_WPF.Enc_Dec.roop);
+
+			NavigationService.Navigate(StaticClass.End_Encrypted);
+		}
+	}
+
+	public partial class End_Encrypted : System.Windows.Controls.Page
+	{
+		public End_Encrypted()
+		{
+			InitializeComponent();
+		}
+
+		//表示されるたびに暗号化した文章を読み直す
+		private void Page_Loaded(object sender, System.Windows.RoutedEventArgs e)
+		{
+			Enc_output.Text = StaticClass.Second_Enc;
+		}
+
+		private void Titel_Back(object sender, System.Windows.RoutedEventArgs e)
+		{
+			NavigationService.Navigate(StaticClass.Titel);
+		}
+	}
+
+	public partial class End_Decryption : System.Windows.Controls.Page
+	{
+		public End_Decryption()
+		{
+			InitializeComponent();
+		}
+
+		//表示されるたびに復号化した文章を読み直す
+		private void Page_Loaded(object sender, System.Windows.RoutedEventArgs e)
+		{
+			Dec_output.Text = StaticClass.One_Dec;
+		}
+
+		private void Titel_Back(object sender, System.Windows.RoutedEventArgs e)
+		{
+			NavigationService.Navigate(StaticClass.Titel);
+		}
+	}
+
+	public partial class userDaialog : System.Windows.Window
+	{
+		public userDaialog()
+		{
+			InitializeComponent();
+		}
+	}
 }
 
 namespace nanna_WPF.Properties

@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace mshtml
+{
+	[ComImport]
+	[TypeIdentifier]
+	[Guid("626FC520-A41E-11CF-A731-00A0C9082637")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+	public interface IHTMLDocument
+	{
+	}
+}
