@@ -16,7 +16,7 @@ namespace nanna_WPF
 		{
 			InitializeComponent();
 
-			string NavigateToString = "<body><textarea name=\"textarea\" style=\"width:100%\" style=\"height:100%\" ></textarea></body>";
+			string NavigateToString = "<body><textarea name=\"textarea\" style=\"width:100%;height:100%\" ></textarea></body>";
 			Dnc_input.NavigateToString(NavigateToString);
 		}
 
@@ -57,7 +57,7 @@ namespace nanna_WPF
 				int roop = nanna_WPF.Enc_Dec.GetRoop(Decrypto_value);
 				Decrypto_value = Decrypto_value.Substring(0, Decrypto_value.Length - 14);
 
-				StaticClass.One_Dec = nanna_WPF.Enc_Dec.SecondDecryptString(Decrypto_value, Dnc_password.Password, nanna_WPF.Enc_Dec.VersionNo, roop);
+				StaticClass.One_Dec = nanna_WPF.Enc_Dec.SecondDecryptString(Decrypto_value, Dnc_password.Password, VersionNo, roop);
 
 				NavigationService.Navigate(StaticClass.End_Decryption);
 			}
@@ -113,7 +113,7 @@ namespace nanna_WPF
 			}
 			else
 			{
-				Dnc_input.NavigateToString("");
+				Dnc_input.NavigateToString("<body><textarea name=\"textarea\" style=\"width:100%;height:100%\" ></textarea></body>");
 			}
 		}
 
@@ -308,6 +308,11 @@ namespace nanna_WPF
 				}
 			}
 			catch
+			{
+				return "復号化に失敗しました。文章とパスワードが合っているか確認して下さい！";
+			}
+			//末尾のバージョンと繰り返し回数(14文字)が入っていない場合も失敗とする
+			if (outstr.Length < 14)
 			{
 				return "復号化に失敗しました。文章とパスワードが合っているか確認して下さい！";
 			}

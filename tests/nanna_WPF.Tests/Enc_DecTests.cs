@@ -14,13 +14,14 @@ namespace nanna_WPF.Tests
 			string Second_Enc = nanna_WPF.Enc_Dec.SecondEncryptString(Encrypto_value, Password, nanna_WPF.Enc_Dec.VersionNo, nanna_WPF.Enc_Dec.rand_text, nanna_WPF.Enc_Dec.roop);
 
 			string Decrypto_value = nanna_WPF.Enc_Dec.OnceDecryptString(Second_Enc, Password, nanna_WPF.Enc_Dec.DefaltVersionNo);
-			Xunit.Assert.Equal("00001.01", nanna_WPF.Enc_Dec.GetVersion(Decrypto_value));
+			string VersionNo = nanna_WPF.Enc_Dec.GetVersion(Decrypto_value);
+			Xunit.Assert.Equal("00001.01", VersionNo);
 			int roop = nanna_WPF.Enc_Dec.GetRoop(Decrypto_value);
 			Xunit.Assert.Equal(321, roop);
 			Xunit.Assert.Contains(Decrypto_value.Substring(Decrypto_value.Length - 3), nanna_WPF.Enc_Dec.rand_text);
 			Decrypto_value = Decrypto_value.Substring(0, Decrypto_value.Length - 14);
 
-			Xunit.Assert.Equal(text, nanna_WPF.Enc_Dec.SecondDecryptString(Decrypto_value, Password, nanna_WPF.Enc_Dec.VersionNo, roop));
+			Xunit.Assert.Equal(text, nanna_WPF.Enc_Dec.SecondDecryptString(Decrypto_value, Password, VersionNo, roop));
 		}
 
 		[Xunit.Fact]
@@ -28,7 +29,7 @@ namespace nanna_WPF.Tests
 		{
 			string once = nanna_WPF.Enc_Dec.OnceEncryptString("秘密の文章", Password, nanna_WPF.Enc_Dec.VersionNo, nanna_WPF.Enc_Dec.rand_text, nanna_WPF.Enc_Dec.roop);
 
-			//違うパスワード：To_Decryption では失敗の文章から roop が取れず ERROR-02 になる
+			//違うパスワード：失敗の文章からは roop が取れない（-9999 は ERROR-02 になる）
 			string failed = nanna_WPF.Enc_Dec.OnceDecryptString(once, "ちがう", nanna_WPF.Enc_Dec.DefaltVersionNo);
 			Xunit.Assert.Equal("復号化に失敗しました。文章とパスワードが合っているか確認して下さい！", failed);
 			Xunit.Assert.Equal(-9999, nanna_WPF.Enc_Dec.GetRoop(failed));
