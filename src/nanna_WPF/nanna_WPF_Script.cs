@@ -12,11 +12,13 @@ namespace nanna_WPF
 
 		private bool _contentLoaded;
 
+		//入力欄(textarea)だけのページ。起動時と、クリップボードに文章が無い時に読み込む
+		private const string NavigateToString = "<body><textarea name=\"textarea\" style=\"width:100%;height:100%\" ></textarea></body>";
+
 		public Decryption()
 		{
 			InitializeComponent();
 
-			string NavigateToString = "<body><textarea name=\"textarea\" style=\"width:100%;height:100%\" ></textarea></body>";
 			Dnc_input.NavigateToString(NavigateToString);
 		}
 
@@ -113,7 +115,7 @@ namespace nanna_WPF
 			}
 			else
 			{
-				Dnc_input.NavigateToString("<body><textarea name=\"textarea\" style=\"width:100%;height:100%\" ></textarea></body>");
+				Dnc_input.NavigateToString(NavigateToString);
 			}
 		}
 
