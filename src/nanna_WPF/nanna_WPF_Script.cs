@@ -35,7 +35,7 @@ namespace nanna_WPF
 
 		private void To_Decryption(object sender, System.Windows.RoutedEventArgs e)
 		{
-			mshtml.IHTMLElement txt_ihtm = ((Dnc_input.Document as mshtml.IHTMLDocument2).body as mshtml.IHTMLElement);
+			mshtml.IHTMLElement txt_ihtm = (Dnc_input.Document as mshtml.IHTMLDocument2).body;
 
 			string txt = txt_ihtm.innerText;
 
@@ -66,7 +66,7 @@ namespace nanna_WPF
 			else
 			{
 				nanna_WPF.userDaialog dlg = new nanna_WPF.userDaialog();
-				dlg.Owner = (nanna_WPF.MainWindow)System.Windows.Application.Current.MainWindow;
+				dlg.Owner = System.Windows.Application.Current.MainWindow;
 				try
 				{
 					dlg.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
@@ -84,7 +84,7 @@ namespace nanna_WPF
 		public void message(string massage_DectionaryKey)
 		{
 			nanna_WPF.userDaialog dlg = new nanna_WPF.userDaialog();
-			dlg.Owner = (nanna_WPF.MainWindow)System.Windows.Application.Current.MainWindow;
+			dlg.Owner = System.Windows.Application.Current.MainWindow;
 
 			try
 			{
