@@ -265,8 +265,7 @@ namespace nanna_WPF
 
 		public static string SecondEncryptString(string sourceString, string password, string VersionNo, string rand_text ,int roop)
 		{
-			string rand_txt3 = Bite3(rand_text);
-			sourceString = sourceString + VersionNo + roop.ToString("D3") + rand_txt3;
+			sourceString = sourceString + VersionNo + roop.ToString("D3") + Bite3(rand_text);
 
 
 			System.Security.Cryptography.RijndaelManaged rijndael = new System.Security.Cryptography.RijndaelManaged();
@@ -364,10 +363,8 @@ namespace nanna_WPF
 		//ここから２回以降部分
 		public static string Bite3(string txt)
 		{
-			int txt2 = txt.Length;
-			int rand_num = (new System.Random()).Next(txt2 - 3);
-			string rand_txt2 = txt.Substring(rand_num, 3);
-			return rand_txt2;
+			int rand_num = (new System.Random()).Next(txt.Length - 3);
+			return txt.Substring(rand_num, 3);
 		}
 
 
@@ -376,10 +373,7 @@ namespace nanna_WPF
 		{
 			//２回目以降復号化で逆ずけしてバージョンを検出してバージョンによって
 			// FUNCTIONを復号化変更する
-			int txt2 = txt.Length;
-			string VersionNo = txt.Substring(txt2 - 14, 8);
-
-			return VersionNo;
+			return txt.Substring(txt.Length - 14, 8);
 		}
 
 
@@ -388,8 +382,7 @@ namespace nanna_WPF
 		{
 			//２回目以降復号化で逆ずけして数値を取り出して復号化するための
 			// FUNCTIONを復号化変更する
-			int txt2 = txt.Length;
-			string Roop = txt.Substring(txt2 - 6, 3);
+			string Roop = txt.Substring(txt.Length - 6, 3);
 
 			int roop_int = -9999;
 
