@@ -215,10 +215,10 @@ namespace nanna_WPF
 		public static int roop = 321;
 
 
-		static void GenerateKeyFromPassword(string password, int keySize, out byte[] key, int blockSize, out byte[] iv, string bit8, int roop)
+		static void GenerateKeyFromPassword(string password, int keySize, out byte[] key, int blockSize, out byte[] iv, string salt_text, int roop)
 		{
 			//rfc2898と呼ばれるソルト生成に対応するようにしました
-			byte[] salt = System.Text.Encoding.UTF8.GetBytes(bit8);
+			byte[] salt = System.Text.Encoding.UTF8.GetBytes(salt_text);
 			//パスワードをI指定した回数繰り返してキーを作成していきます。
 
 
